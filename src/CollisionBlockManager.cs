@@ -1,5 +1,4 @@
 using UnityEngine;
-using Assets.Script;
 using UnityEngine.UI;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System;
-using Assets.Script;
 
 public class ConfiguracionesGenerales : MonoBehaviour {
 

@@ -1,7 +1,6 @@
 using UnityEngine.UI;
 using System.Collections.Generic;
 using UnityEngine;
-using Assets.Script;
 
 /// <summary>
 /// Selects a block by touch; blocks among the last played are marked red and cannot start a move.

@@ -1,6 +1,5 @@
 using UnityEngine.UI;
 using UnityEngine;
-using Assets.Script;
 
 /// <summary>
 /// Tutorial block picker; it runs only in step 1 and advances to step 2.

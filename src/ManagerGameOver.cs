@@ -69,7 +69,7 @@ public class ManagerGameOver : MonoBehaviour
 
         if (estado.savedScore[4] >= 800)
         {
-            StartCoroutine(checkInternetConnection((isConnected) => {
+            StartCoroutine(GetComponent<ConnectWeb>().checkInternetConnection((isConnected) => {
                 if (isConnected)
                 {
                     application.SetActive(true);

@@ -82,7 +82,7 @@ public class ManagerMenu : MonoBehaviour
         });
 
         googleGames.onClick.AddListener(() => {
-            StartCoroutine(checkInternetConnection((isConnected) => {
+            StartCoroutine(GetComponent<ConnectWeb>().checkInternetConnection((isConnected) => {
                 if (isConnected)
                 {
                     SceneManager.LoadScene("googleGames");

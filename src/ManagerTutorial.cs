@@ -73,6 +73,8 @@ public class ManagerTutorial : SuperMover
 	}
 
 	void Start () {
+		// Time.timeScale outlives scene loads; a game left paused or over would freeze the tutorial.
+		Time.timeScale = 1;
 		jugarText.fontSize = getFontSize (40);
 		MASS_MOVE_FICHA = 0.3f;
 		estadoTuto = gameObject.GetComponentInChildren<estadosTutorial> ();

@@ -67,8 +67,8 @@ public class SaverDataFile {
 		}
 		int count = reader.ReadInt32 ();
 		if (count < 0) {
-			// A negative count yields a null list, which load returns as is.
-			return new Rankings (null);
+			// A negative count is a broken file, treated as absent like a short one.
+			return null;
 		}
 		// Rejects a count larger than the remaining bytes can hold, e.g. 12 bytes allow at most 2
 		// values.
