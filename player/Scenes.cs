@@ -22,7 +22,7 @@ public static class Scenes {
 		SceneManager.scenes["ranking"] = () => canvas<mangerRanking>();
 		SceneManager.scenes["ajustes"] = () => canvas<managerAjustes>();
 		SceneManager.scenes["yo"] = () => canvas<ManagerYo>();
-		SceneManager.scenes["credits"] = () => { canvas<ManegerCredits>().gameObject.AddComponent<GoToYo>(); fillAll(); };
+		SceneManager.scenes["credits"] = () => canvas<ManegerCredits>().gameObject.AddComponent<GoToYo>();
 		SceneManager.scenes["googleGames"] = () => canvas<GoogleGames>().achievemntsText.text = AjusteEnum.LOGROS.ingles;
 		SceneManager.scenes["achievements"] = () => canvas<Archievements>();
 	}

@@ -200,12 +200,14 @@ namespace UnityEngine {
 		public GameObject gameObject { get; set; }
 	}
 
+	/// <summary>
+	/// A ray from the camera, along +z.
+	/// </summary>
 	public struct Ray {
-		public Vector3 origin, direction;
+		public Vector3 origin;
 
-		public Ray(Vector3 origin, Vector3 direction) {
+		public Ray(Vector3 origin) {
 			this.origin = origin;
-			this.direction = direction;
 		}
 	}
 
@@ -249,7 +251,7 @@ namespace UnityEngine {
 		}
 
 		public Ray ScreenPointToRay(Vector3 position) {
-			return new Ray(new Vector3(position.x, position.y, transform.position.z), Vector3.forward);
+			return new Ray(new Vector3(position.x, position.y, transform.position.z));
 		}
 	}
 
