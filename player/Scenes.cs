@@ -124,8 +124,9 @@ public static class Scenes {
 		backgrounds.background = fondo;
 
 		walls();
-		make("techo").transform.position = new Vector3(0, 6, 0);
-		GameObject.Find("techo").AddComponent<Collider>().size = new Vector3(20, 1, 20);
+		GameObject techo = make("techo");
+		techo.transform.position = new Vector3(0, 6, 0);
+		techo.AddComponent<Collider>().size = new Vector3(20, 1, 20);
 		controls.paredEnfrente = GameObject.Find("paredEnfrente");
 		controls.pivotCamera = camera();
 
