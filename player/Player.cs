@@ -42,7 +42,8 @@ public class Player {
 
 	public void run(string line) {
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-		GameObject target = "click press release tap collide enter stay exit look".Split(' ').Contains(words.FirstOrDefault()) ? find(words[1]) : null;
+		GameObject target = words.FirstOrDefault() == "look" ? find(line.Trim().Substring(5).Trim())
+			: "click press release tap collide enter stay exit".Split(' ').Contains(words.FirstOrDefault()) ? find(words[1], words[0]) : null;
 		switch (words.FirstOrDefault()) {
 			case null:
 				return;
@@ -66,7 +67,8 @@ public class Player {
 				Input.touches = new Touch[int.Parse(words[1])];
 				break;
 			case "pinch":
-				Input.touches = new[] { new Touch(), new Touch { position = new Vector2(100, 0), deltaPosition = new Vector2(number(words[1]), 0) } };
+				float apart = number(words[1]);
+				Input.touches = new[] { new Touch(), new Touch { position = new Vector2(100 + Math.Abs(apart) + apart, 0), deltaPosition = new Vector2(apart, 0) } };
 				break;
 			case "tilt":
 				Input.acceleration = new Vector3(number(words[1]), number(words[2]), number(words[3]));
@@ -93,7 +95,7 @@ public class Player {
 			case "look":
 				Transform t = target.transform;
 				Console.WriteLine(target.name + ": position " + t.position + ", rotation " + t.rotation.eulerAngles + ", scale " + t.localScale
-					+ ", material " + target.GetComponent<MeshRenderer>()?.material?.name + (target.activeInHierarchy ? ", active" : ", inactive"));
+					+ ", material " + target.GetComponent<MeshRenderer>()?.material?.name + (target.activeInHierarchy ? ", active" : ", inactive") + looks(target));
 				break;
 			case "quit":
 				running = false;
@@ -129,14 +131,33 @@ public class Player {
 	}
 
 	/// <summary>
-	/// The object of that name, an active one first.
+	/// The object of that name, an active one first; for click the one with a Button, for press and
+	/// release the one with an EventTrigger.
 	/// </summary>
-	private static GameObject find(string name) {
-		GameObject found = GameObject.Find(name) ?? Engine.objects.FirstOrDefault(o => o.name == name);
+	private static GameObject find(string name, string command = null) {
+		GameObject found = Engine.objects.Where(o => o.name == name && (command == "click" ? o.GetComponent<Button>() != null
+			: command == "press" || command == "release" ? o.GetComponent<EventTrigger>() != null : true)).OrderBy(o => !o.activeInHierarchy).FirstOrDefault();
 		if (found == null) {
 			throw new ArgumentException("no object " + name);
 		}
 		return found;
+	}
+
+	/// <summary>
+	/// What a Text, an Image and a Camera on the object show: colours, font size, sprite and zoom.
+	/// </summary>
+	private static string looks(GameObject target) {
+		Text text = target.GetComponent<Text>();
+		Image image = target.GetComponent<Image>();
+		Camera camera = target.GetComponent<Camera>();
+		return (text == null ? "" : ", colour " + colour(text.color) + ", font size " + text.fontSize)
+			+ (image == null ? "" : ", colour " + colour(image.color) + ", sprite " + image.sprite?.name)
+			+ (camera == null ? "" : ", field of view " + camera.fieldOfView.ToString(CultureInfo.InvariantCulture)
+				+ ", orthographic size " + camera.orthographicSize.ToString(CultureInfo.InvariantCulture));
+	}
+
+	private static string colour(Color c) {
+		return string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2}, {3:F2})", c.r, c.g, c.b, c.a);
 	}
 
 	private static bool visible(GameObject gameObject) {

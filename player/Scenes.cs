@@ -163,6 +163,8 @@ public static class Scenes {
 		manager.moveEnfrente = manager.enfrente.gameObject;
 		manager.moveAtras = manager.atras.gameObject;
 		manager.okButton = button("okButton", canvas, false);
+		manager.phoneX = make("phoneX", canvas, false);
+		manager.phoneZ = make("phoneZ", canvas, false);
 
 		for (int i = 0; i < 9; i++) {
 			bool yellow = i / 3 == 1;
@@ -175,6 +177,7 @@ public static class Scenes {
 		green.tracking = tracking;
 		green.okButton = manager.okButton;
 		green.playOriginalGameButton = manager.jugar;
+		zoneGreen.SetActive(false);
 		GameObject outBlock = trigger("outBlock", new Vector3(0, 0.75f, 0));
 		TriggerOutBlock outside = outBlock.AddComponent<TriggerOutBlock>();
 		outside.estadoGameObject = canvas;
@@ -185,6 +188,7 @@ public static class Scenes {
 		outside.moveLeft = manager.left.gameObject;
 		outside.zoneGreen = zoneGreen;
 		detectTouch.outBlock = outBlock;
+		outBlock.SetActive(false);
 
 		GameObject piso = make("piso");
 		piso.transform.position = new Vector3(0, -0.5f, 0);

@@ -45,6 +45,7 @@ public class ManagerMenu : MonoBehaviour
         ManagerPlayGame.silentStart();
 
         sandBox.onClick.AddListener(() => {
+            selectedTutorial = false;
             loadTypeGamePanel();
         });
 

@@ -66,8 +66,9 @@ public class SaverDataFile {
 			return null;
 		}
 		int count = reader.ReadInt32 ();
-		if (count < 0) {
-			// A negative count is a broken file, treated as absent like a short one.
+		if (count < 5) {
+			// Fewer than five scores (or a negative count) is a broken file, treated as absent like
+			// a short one.
 			return null;
 		}
 		// Rejects a count larger than the remaining bytes can hold, e.g. 12 bytes allow at most 2

@@ -160,6 +160,7 @@ namespace UnityEngine {
 
 		public void Play() {
 			isPlaying = true;
+			Console.WriteLine("sound " + gameObject.name);
 		}
 	}
 
@@ -345,19 +346,36 @@ namespace UnityEngine {
 		}
 	}
 
+	/// <summary>
+	/// Kept in one plain file under the persistent data path, a key and its value a line: read at
+	/// first use after each start, written at each change.
+	/// </summary>
 	public static class PlayerPrefs {
-		private static Dictionary<string, string> values = new Dictionary<string, string>();
+		internal static Dictionary<string, string> values;
+
+		private static string file {
+			get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt"); }
+		}
+
+		private static Dictionary<string, string> all {
+			get {
+				return values = values ?? (File.Exists(file) ? File.ReadAllLines(file) : new string[0])
+					.Select(line => line.Split('\t')).ToDictionary(pair => pair[0], pair => pair[1]);
+			}
+		}
 
 		public static string GetString(string key) {
-			return values.TryGetValue(key, out string value) ? value : "";
+			return all.TryGetValue(key, out string value) ? value : "";
 		}
 
 		public static void SetString(string key, string value) {
-			values[key] = value;
+			all[key] = value;
+			File.WriteAllLines(file, values.Select(pair => pair.Key + "\t" + pair.Value));
 		}
 
 		public static void DeleteAll() {
-			values.Clear();
+			values = new Dictionary<string, string>();
+			File.Delete(file);
 		}
 	}
 

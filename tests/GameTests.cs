@@ -228,12 +228,12 @@ public class GameTests : Juego {
 		Assert.Equal(1, find("wall").transform.localScale.x);
 
 		saveScores(0, 0, 0, 0, 450);
-		play("click menu", "click sandBox", "click buttons", "click custumButton", "click custumBackground", "click room");
-		Assert.Equal("roomMaterialFloor", material("piso"));
-		Assert.Equal("roomMaterial", material("fondo"));
-		Assert.Equal("ROOM", PlayerPrefs.GetString("ROOM"));
+		play("click menu", "click sandBox", "click buttons", "click custumButton", "click custumBackground", "click wall");
+		Assert.Equal("wallMaterialFloor", material("piso"));
+		Assert.Equal("wallMaterial", material("fondo"));
+		Assert.Equal("WALL", PlayerPrefs.GetString("ROOM"));
 		play("click custumButton", "click restart");
-		Assert.Equal("roomMaterial", material("fondo"));
+		Assert.Equal("wallMaterial", material("fondo"));
 		Assert.Equal("falseSound", get<Image>("soundButton").sprite.name);
 	}
 

@@ -22,9 +22,9 @@ public abstract class Juego : IDisposable {
 	protected Player player;
 
 	protected Juego() {
+		Application.persistentDataPath = folder;
 		PlayerPrefs.DeleteAll();
 		Social.Active = null;
-		Application.persistentDataPath = folder;
 		Application.systemLanguage = SystemLanguage.English;
 		Console.SetOut(output);
 	}

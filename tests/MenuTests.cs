@@ -38,15 +38,15 @@ public class MenuTests : Juego {
 
 	[Fact]
 	public void J3_typePanelLoadsTheGameOrTheTutorialInTheChosenMode() {
-		play("click sandBox");
+		play("click tutorial");
 		Assert.Equal("Choose the type of game: ", text("describeTypeGame"));
 		Assert.Equal("Buttons", text("buttonsText"));
 		play("click cancel");
 		Assert.False(find("typeGamePanel").activeSelf);
 		Assert.Contains("scene loading\nscene cubos", play("click sandBox", "click accelerometer"));
 		Assert.True(get<Estados>("ComponetEstados").typeGameAccelerometer);
-		Assert.Contains("scene loadingTutorial\nscene tutorial", play("click menu", "click tutorial", "click buttons"));
-		Assert.False(get<estadosTutorial>("Canvas").typeGameAccelerometer);
+		Assert.Contains("scene loadingTutorial\nscene tutorial", play("click menu", "click tutorial", "click accelerometer"));
+		Assert.True(get<estadosTutorial>("Canvas").typeGameAccelerometer);
 	}
 
 	[Fact]
@@ -93,6 +93,11 @@ public class MenuTests : Juego {
 		Assert.Equal("Zurdo", text("diestroText"));
 		Assert.Equal(-1, find("diestro").transform.localScale.x);
 		Assert.Contains("scene menu", play("back"));
+		player = new Player();
+		Assert.Equal("Jugar", text("sandBoxText"));
+		play("click ajustes", "click ingles");
+		Assert.Equal("ingles", PlayerPrefs.GetString("idioma"));
+		Assert.Equal(0.5f, get<Image>("espanol").color.a);
 	}
 
 	[Fact]
@@ -120,7 +125,7 @@ public class MenuTests : Juego {
 			Assert.Equal(0.49f, get<Image>("imagen" + medal).color.a);
 			Assert.Equal(0.18f, get<Image>("imagen" + medal).color.r);
 		}
-		saveScores(0, 0, 0, 0, 899);
+		saveScores(0, 0, 0, 0, 700);
 		play("click menu", "click achievements");
 		Assert.Equal(0.49f, get<Text>("_900").color.a);
 		Assert.Equal(1f, get<Text>("_700").color.a);
@@ -166,7 +171,9 @@ public class MenuTests : Juego {
 		Assert.Equal(new int[5], new SaverDataFile().load());
 		File.WriteAllBytes(file, new byte[] { 1, 0 });
 		Assert.Equal(new int[5], new SaverDataFile().load());
-		File.WriteAllBytes(file, new byte[] { 3, 0, 0, 0, 7, 0, 0, 0, 8, 0, 0, 0 });
+		File.WriteAllBytes(file, new byte[] { 5, 0, 0, 0, 7, 0, 0, 0, 8, 0, 0, 0 });
+		Assert.Equal(new int[5], new SaverDataFile().load());
+		File.WriteAllBytes(file, new byte[] { 3, 0, 0, 0, 7, 0, 0, 0, 8, 0, 0, 0, 9, 0, 0, 0 });
 		Assert.Equal(new int[5], new SaverDataFile().load());
 		File.WriteAllBytes(file, new byte[] { 255, 255, 255, 255 });
 		Assert.Equal(new int[5], new SaverDataFile().load());

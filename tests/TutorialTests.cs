@@ -14,6 +14,7 @@ public class TutorialTests : Juego {
 	[Fact]
 	public void J21_theTutorialLeadsToTheGameInTheSameMode() {
 		startTutorial("buttons");
+		play("exit outBlock ficha5");
 		Assert.Equal("Touch a yellow block", text("tranking"));
 		play("tap ficha1");
 		Assert.Equal("Choose another block.", text("tranking"));
@@ -23,7 +24,7 @@ public class TutorialTests : Juego {
 		Assert.Equal("Touch play button", text("tranking"));
 		play("click play");
 		Assert.Equal("Move the block with the buttons", text("tranking"));
-		Assert.True(shown("enfrente") && !shown("up"));
+		Assert.True(shown("enfrente") && !shown("up") && !shown("play"));
 		play("press enfrente", "frames 4", "release enfrente");
 		Assert.Equal(0.15f, find("ficha5").transform.position.x, 3);
 		play("exit outBlock ficha5");
@@ -69,12 +70,25 @@ public class TutorialTests : Juego {
 		Assert.Equal("Invalid position.", text("tranking"));
 		Assert.Equal(2, estado.stepNumber);
 		Assert.True(find("phoneZ").activeSelf);
+		play("frames 50");
+		Assert.False(find("phoneZ").activeSelf);
 		play("tilt 0.2 -1 0", "click play");
 		Assert.Equal("Move the block with the position of your phone", text("tranking"));
 		Assert.Equal(3, estado.stepNumber);
 		Assert.False(shown("enfrente"));
 		play("tilt 0.4 -1 0", "frames 4");
 		Assert.Equal(0.1f, find("ficha5").transform.position.x, 3);
+		play("exit outBlock ficha5", "stay zoneGreen ficha5", "click okButton");
+		Assert.True(find("jugar").activeSelf);
+		play("exit zoneGreen ficha5");
+		Assert.False(find("jugar").activeSelf);
+		play("collide piso ficha5");
+		Assert.Equal("Try again", text("tranking"));
+		Assert.True(shown("up") && shown("down") && shown("left") && shown("right"));
+		play("stay zoneGreen ficha5", "click okButton");
+		Assert.Equal("Good!", text("tranking"));
+		play("click jugar");
+		Assert.True(get<Estados>("ComponetEstados").typeGameAccelerometer);
 	}
 
 	[Fact]
