@@ -156,10 +156,7 @@ namespace UnityEngine {
 	}
 
 	public class AudioSource : Behaviour {
-		public bool isPlaying { get; private set; }
-
 		public void Play() {
-			isPlaying = true;
 			Console.WriteLine("sound " + gameObject.name);
 		}
 	}
@@ -370,7 +367,7 @@ namespace UnityEngine {
 
 		public static void SetString(string key, string value) {
 			all[key] = value;
-			File.WriteAllLines(file, values.Select(pair => pair.Key + "\t" + pair.Value));
+			File.WriteAllLines(file, all.Select(pair => pair.Key + "\t" + pair.Value));
 		}
 
 		public static void DeleteAll() {

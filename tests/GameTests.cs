@@ -111,12 +111,11 @@ public class GameTests : Juego {
 	[Fact]
 	public void J14_aDropOnALastPlayedBlockScores() {
 		startGame();
-		land("ficha5", "ficha8");
+		Assert.Contains("sound audioSourceWiner", land("ficha5", "ficha8"));
 		Assert.Equal("150", text("score"));
 		Assert.Equal("+150", get<TextMesh>("scoreUp").text);
 		Assert.True(find("scoreUp").activeSelf);
 		Assert.Equal("New Score", text("newRecordText"));
-		Assert.True(get<AudioSource>("audioSourceWiner").isPlaying);
 		Assert.Equal(new[] { "ficha8", "ficha9", "ficha5" }, estado.ultimasFichas);
 		Assert.Equal("wood", material("ficha5"));
 		Assert.Equal(1, get<valorFicha>("ficha5").valor);
@@ -142,7 +141,7 @@ public class GameTests : Juego {
 		Assert.Equal("High score: ", text("describeHighScore"));
 		Assert.Equal("800", text("highScore"));
 		Assert.Equal("Rate this App", text("calificacion"));
-		Assert.True(get<AudioSource>("audioSourceLost").isPlaying);
+		Assert.Contains("sound audioSourceLost", output);
 		Assert.False(shown("custumButton") || shown("ok") || shown("start"));
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(find("application").activeSelf);
