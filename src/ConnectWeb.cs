@@ -19,5 +19,6 @@ public class ConnectWeb : MonoBehaviour {
 		} else {
 			action (true);
 		}
+		www.Dispose ();
 	}
 }

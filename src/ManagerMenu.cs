@@ -152,6 +152,7 @@ public class ManagerMenu : MonoBehaviour
         {
             action(true);
         }
+        www.Dispose();
     }
 
     void writeInChoseenIdiom()

@@ -91,9 +91,9 @@ public class managerAjustes : MonoBehaviour {
 
 
 	private void changeColorFlags(){
-		// The unselected language flag is shown at half opacity; no stored language dims the
-		// English flag.
-		if (PlayerPrefs.GetString (AjusteEnum.IDIOMA).Equals (AjusteEnum.INGLES)) {
+		// The unselected language flag is shown at half opacity; no stored language, shown in
+		// English, dims the Spanish flag.
+		if (!spanishIdiom) {
 			Color c = espanol.image.color;
 			c.a = 0.5f;
 			espanol.image.color = c;

@@ -398,9 +398,11 @@ public class movimientos : MonoBehaviour
 
 		if(Application.platform == RuntimePlatform.Android)
 		{
-			// On Android the back key arrives as Escape.
+			// On Android the back key arrives as Escape; it saves like the menu button.
 			if(Input.GetKeyDown(KeyCode.Escape))
 			{
+
+				saveScoreFinal();
 
 				SceneManager.LoadScene("menu");
 

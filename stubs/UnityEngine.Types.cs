@@ -392,7 +392,7 @@ namespace UnityEngine {
 	/// <summary>
 	/// A real HTTP GET, made at once; HttpClient honours HTTP_PROXY. error is null on success.
 	/// </summary>
-	public class WWW {
+	public class WWW : IDisposable {
 		public string error { get; }
 
 		public WWW(string url) {
@@ -403,6 +403,10 @@ namespace UnityEngine {
 			} catch (Exception e) {
 				error = e.Message;
 			}
+		}
+
+		/// The request is done and its client let go in the constructor; nothing is left to free.
+		public void Dispose() {
 		}
 	}
 

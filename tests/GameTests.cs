@@ -200,7 +200,9 @@ public class GameTests : Juego {
 		Assert.True(estado.typeGameAccelerometer);
 		Assert.Contains("scene menu", play("click menu"));
 		startGame();
+		estado.puntuacion = 60;
 		Assert.Contains("scene menu", play("back"));
+		Assert.Equal(new[] { 0, 0, 0, 0, 60 }, new SaverDataFile().load());
 	}
 
 	[Fact]

@@ -105,7 +105,7 @@ public class MenuTests : Juego {
 		play();
 		PlayerPrefs.DeleteAll();
 		play("click ajustes");
-		Assert.Equal(0.5f, get<Image>("ingles").color.a);
+		Assert.Equal(0.5f, get<Image>("espanol").color.a);
 		Assert.Null(get<Image>("sonido").sprite);
 		Assert.Equal("LEFT HANDED", text("diestroText"));
 		play("click sonido", "click diestro");
