@@ -73,8 +73,7 @@ public class Archievements : MonoBehaviour {
 
 	int getFontSize(int defaultValue){
 		// Scales a size given for a 261-pixel-wide screen; e.g. 33 on a 522-wide screen gives 66.
-		int resultado = Convert.ToInt32 (defaultValue * Screen.width / 261d);
-		return resultado;
+		return Convert.ToInt32 (defaultValue * Screen.width / 261d);
 	}
 	// Update is called once per frame
 	void Update () {

@@ -51,8 +51,7 @@ public class ConfiguracionesGenerales : MonoBehaviour {
 	}
 
 	int getFontSize(int defaultValue){
-		int resultado = Convert.ToInt32 (defaultValue * Screen.width / 261d);
-		return resultado;
+		return Convert.ToInt32 (defaultValue * Screen.width / 261d);
 	}
 
 }

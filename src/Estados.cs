@@ -49,8 +49,7 @@ public class Estados : SuperEstados{
 		GameObject[] fichas =  GameObject.FindGameObjectsWithTag ("fichas");
 		foreach (GameObject ficha in fichas) {
 			Rigidbody rigidBody = ficha.GetComponent<Rigidbody> ();		
-			float masa = originalMass ;
-			rigidBody.mass=masa;
+			rigidBody.mass=originalMass;
 		}
 	}
 

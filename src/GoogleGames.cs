@@ -40,8 +40,7 @@ public class GoogleGames : MonoBehaviour
 	}
 
 	int getFontSize(int defaultValue){
-		int resultado = Convert.ToInt32 (defaultValue * Screen.width / 261d);
-		return resultado;
+		return Convert.ToInt32 (defaultValue * Screen.width / 261d);
 	}
 	
 	// Update is called once per frame

@@ -213,8 +213,7 @@ public class ManagerMenu : MonoBehaviour
 
     private int getFontSize(int defaultValue)
     {
-        int fontSize = System.Convert.ToInt32(defaultValue * Screen.width / 261d);
-        return fontSize;
+        return System.Convert.ToInt32(defaultValue * Screen.width / 261d);
     }
 
 

@@ -76,8 +76,7 @@ public class ManagerSubmenu : MonoBehaviour
 
     private int getFontSize(int defaultValue)
     {
-        int fontSize = System.Convert.ToInt32(defaultValue * Screen.width / 261d);
-        return fontSize;
+        return System.Convert.ToInt32(defaultValue * Screen.width / 261d);
     }
 
     // Update is called once per frame

@@ -251,8 +251,7 @@ public class ManagerTutorial : SuperMover
 		// Scales the font with screen width relative to a 261-unit base width. For example, with
 		// 40 on a 522-wide screen the result is 80. The double constant keeps the division in
 		// floating point before rounding.
-		int result = Convert.ToInt32(defaultValue * Screen.width / WIDTH_BASE);
-		return result;
+		return Convert.ToInt32(defaultValue * Screen.width / WIDTH_BASE);
 	}
 
 	void Update () {}

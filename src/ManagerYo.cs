@@ -18,8 +18,7 @@ public class ManagerYo : MonoBehaviour {
 
 	private int getFontSize(int defaultValue){
 		// Same width scaling as the tutorial: 33 on a 261-wide screen stays at 33.
-		int result = Convert.ToInt32(defaultValue * Screen.width / 261.0);
-		return result;
+		return Convert.ToInt32(defaultValue * Screen.width / 261.0);
 	}
 		
 	void Update () {

@@ -42,8 +42,7 @@ public class ManegerCredits : MonoBehaviour {
 		
 		// Scales with screen width against a 261-pixel reference: 33 on a 1080-wide screen gives
 		// 33*1080/261 ≈ 136.6, rounded to 137.
-		int fuenteExactaCliente = Convert.ToInt32 (defaultValue * Screen.width / 261.0);
-		return fuenteExactaCliente;
+		return Convert.ToInt32 (defaultValue * Screen.width / 261.0);
 	}
 
 }

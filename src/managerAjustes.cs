@@ -116,8 +116,7 @@ public class managerAjustes : MonoBehaviour {
 
 	private int getFontSize(int defaultValue){
 		
-		int fuenteExactaCliente = Convert.ToInt32 (defaultValue * Screen.width / 261.0);
-		return fuenteExactaCliente;
+		return Convert.ToInt32 (defaultValue * Screen.width / 261.0);
 	}
 
 }
