@@ -122,7 +122,7 @@ public class BlockMover : SuperMover {
 				playPause.showCustumButton(false);
 				playPause.showStartButton(false);				
 				// Time is frozen after a short real delay so the game-over effects start first.
-				StartCoroutine(stopNewRanking ());
+				StartCoroutine(stopTime ());
 			}
 			changeRegistroUltimasFichas(gameOver,seletedBlock.name);
 			playPause.playPauseActionWithoutTime ();
@@ -133,7 +133,7 @@ public class BlockMover : SuperMover {
 			Destroy(managerFichaActive);//elimina el collisionManager de la ficha 
 		}
 	}
-	public IEnumerator stopNewRanking(){	
+	public IEnumerator stopTime(){	
 		yield return new WaitForSeconds(0.1f);
 		// Time.timeScale stays 0 here; whatever resumes play must restore it.
 		Time.timeScale=0;
@@ -152,7 +152,7 @@ public class BlockMover : SuperMover {
 	}
 	void setAudio(bool losser){
 		if (losser) {
-			soundSound (estadoGameClasic.audioSourceLost);
+			playSound (estadoGameClasic.audioSourceLost);
 			playPause.saveScoreFinal();
 		} else {
 			valorFicha valorBlock=seletedBlock.GetComponentInChildren<valorFicha>();
@@ -161,12 +161,12 @@ public class BlockMover : SuperMover {
 			int nuevoScore =estadoGameClasic.puntuacion+point;
 			estadoGameClasic.puntuacion=nuevoScore;
 			score.text=string.Empty+nuevoScore;
-			soundSound (estadoGameClasic.audioSourceWiner);
+			playSound (estadoGameClasic.audioSourceWiner);
 			playPause.NewRanking(nuevoScore);
 			playPause.StopScoreUp("+"+point);
 		}
 	}
-	void soundSound(AudioSource audioSource){
+	void playSound(AudioSource audioSource){
 		if (!estadoGameClasic.mute) {
 			audioSource.Play ();
 		}

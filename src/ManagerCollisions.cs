@@ -16,8 +16,8 @@ public class ManagerCollisions : MonoBehaviour
         
     void Awake()
     {
-        GameObject gameObjectTitutlo = GameObject.Find("ComponetEstados");
-        estado = gameObjectTitutlo.GetComponent<Estados>();
+        GameObject gameObjectEstado = GameObject.Find("ComponetEstados");
+        estado = gameObjectEstado.GetComponent<Estados>();
 
         GameObject gameObjectCanvas = GameObject.Find("Canvas");
         playPause = gameObjectCanvas.GetComponent<movimientos>();

@@ -130,9 +130,9 @@ public class ManagerTutorial : SuperMover
 			// Otherwise the player sees the bad-position hint and the step does not advance.
 			if (checkPhonePositionIfSelectedAccelerometer()) {
 				if (estado.typeGameAccelerometer == true){
-					avanzarAlPaso4(AjusteEnum.STEP_3);
+					avanzarAlPaso3(AjusteEnum.STEP_3);
 				} else {
-					avanzarAlPaso4(AjusteEnum.STEP_3_BUTTONS);
+					avanzarAlPaso3(AjusteEnum.STEP_3_BUTTONS);
 				} 
 			}
 		});
@@ -162,7 +162,7 @@ public class ManagerTutorial : SuperMover
 		atras.image.enabled = false;
 	}
 
-	public void avanzarAlPaso4(Traduciones step3) {
+	public void avanzarAlPaso3(Traduciones step3) {
 		moveWallToPlay ();
 		estadoTuto.Active = true;
 		playObject.SetActive (false);
@@ -194,14 +194,14 @@ public class ManagerTutorial : SuperMover
 
 	private bool checkPhonePositionIfSelectedAccelerometer(){
 		if (estado.typeGameAccelerometer == true){
-			return checkPositinCellPhone ();
+			return checkPositionCellPhone ();
 		}
 
 		return true;
 	}
 
 	// Return true is phone position is valid
-	private bool checkPositinCellPhone(){
+	private bool checkPositionCellPhone(){
 		float phoneZVal = Input.acceleration.z;
 		float phoneXVal = Input.acceleration.x;
 
@@ -281,9 +281,9 @@ public class ManagerTutorial : SuperMover
 					rigidBody.MovePosition (rigidBody.position + getDireccion () * SPEED * Time.deltaTime);
 				}
 
-				Quaternion puntoCero = rigidBody.rotation;
-				corregirRotacion (puntoCero);
-				rigidBody.MoveRotation (puntoCero * getRotacion ());
+				Quaternion movementRotation = rigidBody.rotation;
+				corregirRotacion (movementRotation);
+				rigidBody.MoveRotation (movementRotation * getRotacion ());
 
 				soloPruebasCompu ();
 			} else {

@@ -267,53 +267,53 @@ public abstract class SuperMover : MonoBehaviour {
 	/// Wall names swap with camera inversion because the axes are mirrored from the player's view.
 	/// </summary>
 	public void OnTriggerStayBlock(Collider collision) {
-		Vector3 transform = seletedBlock.transform.position;
+		Vector3 position = seletedBlock.transform.position;
 		if (estado.invertPosicionCamera) {
-			stopMoveIfTouchWallsInvertCamera (collision.gameObject.name, transform);
+			stopMoveIfTouchWallsInvertCamera (collision.gameObject.name, position);
 		} else {
-			stopMoveIfTouchWalls (collision.gameObject.name, transform);
+			stopMoveIfTouchWalls (collision.gameObject.name, position);
 		}
 	}
 
-	private void stopMoveIfTouchWalls(string nameCollision, Vector3 transform){
-		positionXIsHighest(nameCollision, transform, "paredIzq");
-		positionXIsLest(nameCollision, transform, "paredDer");
-		positionZIsHighest(nameCollision, transform, "paredEnfrente");
-		positionZIsLest(nameCollision, transform, "paredAtras");
+	private void stopMoveIfTouchWalls(string nameCollision, Vector3 position){
+		positionXIsHighest(nameCollision, position, "paredIzq");
+		positionXIsLest(nameCollision, position, "paredDer");
+		positionZIsHighest(nameCollision, position, "paredEnfrente");
+		positionZIsLest(nameCollision, position, "paredAtras");
 	}
 
-	private void stopMoveIfTouchWallsInvertCamera(string nameCollision, Vector3 transform){
-		positionXIsHighest(nameCollision, transform, "paredDer");
-		positionXIsLest(nameCollision, transform, "paredIzq");
-		positionZIsHighest(nameCollision, transform, "paredAtras");
-		positionZIsLest(nameCollision, transform, "paredEnfrente");
+	private void stopMoveIfTouchWallsInvertCamera(string nameCollision, Vector3 position){
+		positionXIsHighest(nameCollision, position, "paredDer");
+		positionXIsLest(nameCollision, position, "paredIzq");
+		positionZIsHighest(nameCollision, position, "paredAtras");
+		positionZIsLest(nameCollision, position, "paredEnfrente");
 	}
 
 	/// <summary>
 	/// Clamps only when the block has passed the stored position on that side, keeping y and the
 	/// other axis.
 	/// </summary>
-	private void positionXIsHighest(string nameCollision, Vector3 transform, string nameWall){
-		if (nameCollision.Equals (nameWall) && positionX > transform.x ) {
-			seletedBlock.transform.position = new Vector3 (positionX, transform.y, transform.z);
+	private void positionXIsHighest(string nameCollision, Vector3 position, string nameWall){
+		if (nameCollision.Equals (nameWall) && positionX > position.x ) {
+			seletedBlock.transform.position = new Vector3 (positionX, position.y, position.z);
 		}
 	}
 
-	private void positionXIsLest(string nameCollision, Vector3 transform, string nameWall){
-		if (nameCollision.Equals (nameWall) && positionX < transform.x ) {
-			seletedBlock.transform.position = new Vector3 (positionX, transform.y, transform.z);
+	private void positionXIsLest(string nameCollision, Vector3 position, string nameWall){
+		if (nameCollision.Equals (nameWall) && positionX < position.x ) {
+			seletedBlock.transform.position = new Vector3 (positionX, position.y, position.z);
 		}
 	}
 
-	private void positionZIsHighest(string nameCollision, Vector3 transform, string nameWall){
-		if (nameCollision.Equals (nameWall) && positionZ > transform.z ) {
-			seletedBlock.transform.position = new Vector3 (transform.x, transform.y, positionZ);
+	private void positionZIsHighest(string nameCollision, Vector3 position, string nameWall){
+		if (nameCollision.Equals (nameWall) && positionZ > position.z ) {
+			seletedBlock.transform.position = new Vector3 (position.x, position.y, positionZ);
 		}
 	}
 
-	private void positionZIsLest(string nameCollision, Vector3 transform, string nameWall){
-		if (nameCollision.Equals (nameWall) && positionZ < transform.z ) {
-			seletedBlock.transform.position = new Vector3 (transform.x, transform.y, positionZ);
+	private void positionZIsLest(string nameCollision, Vector3 position, string nameWall){
+		if (nameCollision.Equals (nameWall) && positionZ < position.z ) {
+			seletedBlock.transform.position = new Vector3 (position.x, position.y, positionZ);
 		}
 	}
 

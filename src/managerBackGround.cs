@@ -25,9 +25,9 @@ public class managerBackGround: MonoBehaviour {
 	/// <summary>
 	/// Applies floor and background materials at once and stores the choice by name.
 	/// </summary>
-	private void change(Material floorMaterial,Material landground, string nameBackground){
+	private void change(Material floorMaterial,Material backgroundMaterial, string nameBackground){
 		floor.GetComponent<MeshRenderer>().material = floorMaterial; 
-		background.GetComponent<MeshRenderer>().material = landground; 
+		background.GetComponent<MeshRenderer>().material = backgroundMaterial; 
 
 		PlayerPrefs.SetString (AjusteEnum.FONDO, nameBackground);
 	}	

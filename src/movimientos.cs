@@ -69,17 +69,16 @@ public class movimientos : MonoBehaviour
 
 		// The menu scene hands the control mode over through this object. If it is absent,
 		// typeGameAccelerometer keeps its current value.
-		var isConfigFromMenu = GameObject.Find("MetadataMenu");
-		if(isConfigFromMenu != null)
+		var metadataMenu = GameObject.Find("MetadataMenu");
+		if(metadataMenu != null)
 		{
-			var mMenu = isConfigFromMenu.GetComponent<MetadataMenu>();
-			var typeGame = mMenu.typeGame;
+			var typeGame = metadataMenu.GetComponent<MetadataMenu>().typeGame;
 			if(typeGame.Equals(AjusteEnum.TYPE_GAME_ACCELEROMETER))
 			{
 				estado.typeGameAccelerometer = true;
 			}
 			// Destroyed once read, so the hand-off is applied a single time.
-			Destroy(isConfigFromMenu);
+			Destroy(metadataMenu);
 		}
 	}
 
