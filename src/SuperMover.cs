@@ -120,7 +120,7 @@ public abstract class SuperMover : MonoBehaviour {
 		float x = 0;
 		if (moveAtrasPression) {
 			moveAtrasPression = false;
-			x = -0.3f;
+			x = -SPEED_VERTICAL;
 		}
 		// Checked last, so forward wins if both back and forward are pressed.
 		if (moveEnfrentePression) {
@@ -134,7 +134,7 @@ public abstract class SuperMover : MonoBehaviour {
 		float z = 0;
 		if (moveIzquierdaPression) {
 			moveIzquierdaPression = false;
-			z = -0.3f;
+			z = -SPEED_VERTICAL;
 		}
 		// Right overrides left when both are pressed in the same frame.
 		if (moveDerechaPression) {
@@ -203,7 +203,7 @@ public abstract class SuperMover : MonoBehaviour {
 		// Checked after up, so down wins when both are set.
 		if(moveDown){
 			moveDown = false;
-			y = -0.3f;
+			y = -SPEED_VERTICAL;
 		}
 		return y;
 	}
